@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 
 namespace DMWinPE
@@ -107,7 +108,7 @@ namespace DMWinPE
         private bool FetchConfig()
         {
             dmDirPath_ = dmDirPathTextBox.Text;
-            if (string.IsNullOrEmpty(dmDirPath_) && File.Exists(Path.Combine(dmDirPath_, "DeleteMaster.exe")) == false)
+            if (File.Exists(Path.Combine(dmDirPath_, "DeleteMaster.exe")) == false)
             {
                 MessageBox.Show(Properties.strings.NoDMFoundWarning);
                 return false;
@@ -137,9 +138,9 @@ namespace DMWinPE
             }
             else if (makeBootableDisk_ == true)
             {
-                // The combo box is bound to this same list, so its selected index maps directly to
-                // the drive string.
-                bootableDiskPartition_ = bootablePartitionList_[choosePartitionComboBox.SelectedIndex];
+                // The combo box is bound to this same list and can also be typed into, so its text
+                // is the drive string.
+                bootableDiskPartition_ = choosePartitionComboBox.Text;
                 noConfirm_ = noConfirmCheckBox.Checked;
             }
 
@@ -151,8 +152,15 @@ namespace DMWinPE
         // <summary>
         //  Applyボタンが押された
         // </summary>
-        private void applyButton_Click(object sender, EventArgs e)
+        private async void applyButton_Click(object sender, EventArgs e)
         {
+            // The window stays responsive while the scripts run, so a second click is ignored until
+            // they end.
+            if (isWorking_ == true)
+            {
+                return;
+            }
+
             // 各種設定取得
             if (FetchConfig() == false)
             {
@@ -265,20 +273,26 @@ namespace DMWinPE
 
                 try
                 {
-                    Process process = new Process();
-                    process.StartInfo = psi;
-                    process.Start();
-                    // With /k the console stays open, so debug mode waits only 5 seconds and then
-                    // moves on to the second step.
-                    if (debugMode_ == true)
+                    using (Process process = new Process())
                     {
-                        process.WaitForExit(5000);
-                    }
-                    else
-                    {
-                        // The WinPE tree must be complete before make.bat reads it, so this waits
-                        // without a time limit.
-                        process.WaitForExit();
+                        process.StartInfo = psi;
+                        process.Start();
+                        // With /k the console stays open, so debug mode waits only 5 seconds and then
+                        // moves on to the second step.
+                        if (debugMode_ == true)
+                        {
+                            await Task.Run(() => process.WaitForExit(5000));
+                        }
+                        else
+                        {
+                            // The WinPE tree must be complete before make.bat reads it, so this waits
+                            // without a time limit, off the UI thread.
+                            await Task.Run(() => process.WaitForExit());
+                            if (process.ExitCode != 0)
+                            {
+                                throw new Exception("deploy.bat exited with code " + process.ExitCode);
+                            }
+                        }
                     }
                 }
                 catch (Exception ex)
@@ -299,11 +313,18 @@ namespace DMWinPE
 
                 try
                 {
-                    Process process = new Process();
-                    process.StartInfo = psi2;
-                    process.Start();
-                    // isWorking_ stays true until the image or drive is finished.
-                    process.WaitForExit();
+                    using (Process process = new Process())
+                    {
+                        process.StartInfo = psi2;
+                        process.Start();
+                        // isWorking_ stays true until the image or drive is finished.
+                        await Task.Run(() => process.WaitForExit());
+                        // In debug mode the user closes the console, so its exit code tells nothing.
+                        if (debugMode_ == false && process.ExitCode != 0)
+                        {
+                            throw new Exception("make.bat exited with code " + process.ExitCode);
+                        }
+                    }
                 }
                 catch (Exception ex)
                 {

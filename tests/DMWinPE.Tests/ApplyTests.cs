@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -78,7 +79,12 @@ namespace DMWinPE.Tests
                 host.Get<TextBox>("dmDirPathTextBox").Text = dm;
                 host.Get<TextBox>("isoImagePathTextBox").Text = iso;
                 host.Get<Button>("applyButton").PerformClick();
-                Assert.Equal(new[] { WindowHost.Text("ProgressingMessageFinished") }, host.Messages);
+                // The window stays responsive while the scripts run: the label tells, and closing asks.
+                Assert.Equal(WindowHost.Text("ProgressingMessageWorking"), host.Get<Label>("progressingMessageLabel").Text);
+                host.MessageAnswer = DialogResult.No;
+                host.Window.Close();
+                host.WaitForMessages(2);
+                Assert.Equal(new[] { WindowHost.Text("ConfirmExitWhenWorking"), WindowHost.Text("ProgressingMessageFinished") }, host.Messages);
                 Assert.Equal(WindowHost.Text("ProgressingMessageFinished"), host.Get<Label>("progressingMessageLabel").Text);
             });
 
@@ -97,22 +103,34 @@ namespace DMWinPE.Tests
         }
 
         [Fact]
-        public void UsbModeWritesTheChosenDrive()
+        public void UsbModeWritesTheChosenOrTypedDrive()
         {
             var dm = TestFolders.MakeDM();
+            Directory.CreateDirectory(Path.Combine(TestFolders.Drives, "F"));
+            Directory.CreateDirectory(Path.Combine(TestFolders.Drives, "G"));
             WindowHost.Run(host =>
             {
                 host.Get<TextBox>("dmDirPathTextBox").Text = dm;
                 host.Get<RadioButton>("makeBootableUSBRadioButton").Checked = true;
-                host.Get<ComboBox>("choosePartitionComboBox").SelectedItem = "F:";
+                var drives = host.Get<ComboBox>("choosePartitionComboBox");
+                drives.SelectedItem = "F:";
                 host.Get<Button>("applyButton").PerformClick();
-                Assert.Equal(new[] { WindowHost.Text("ProgressingMessageFinished") }, host.Messages);
+                host.WaitForMessages(1);
+
+                // What the user types goes to the combo box's own text box.
+                var typed = (TextBox)typeof(ComboBox).GetField("textbox_ctrl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(drives);
+                typed.Text = "G:";
+                host.Get<CheckBox>("noConfirmCheckBox").Checked = true;
+                host.Get<Button>("applyButton").PerformClick();
+                host.WaitForMessages(2);
+                Assert.Equal(new[] { WindowHost.Text("ProgressingMessageFinished"), WindowHost.Text("ProgressingMessageFinished") }, host.Messages);
             });
 
             var log = TestFolders.TakeLog();
             Assert.EndsWith(" /UFD F: n", log[1]);
+            Assert.EndsWith(" /UFD G: y", log[3]);
             Assert.True(File.Exists(Path.Combine(TestFolders.Drives, "F", "DeleteMaster.exe")));
-            Assert.True(File.Exists(Path.Combine(TestFolders.Drives, "F", "Winpeshl.ini")));
+            Assert.True(File.Exists(Path.Combine(TestFolders.Drives, "G", "Winpeshl.ini")));
         }
 
         [Fact]
@@ -126,6 +144,7 @@ namespace DMWinPE.Tests
                 host.Get<TextBox>("isoImagePathTextBox").Text = iso;
                 host.Get<CheckBox>("debugModecheckBox").Checked = true;
                 host.Get<Button>("applyButton").PerformClick();
+                host.WaitForMessages(1);
             });
 
             var log = TestFolders.TakeLog();
@@ -135,7 +154,7 @@ namespace DMWinPE.Tests
         }
 
         [Fact]
-        public void ErrorsStopBeforeOrWhileStaging()
+        public void ErrorsStopTheRun()
         {
             var dm = TestFolders.MakeDM();
             var empty = TestFolders.Make("no-dm");
@@ -143,16 +162,21 @@ namespace DMWinPE.Tests
             {
                 host.Get<TextBox>("dmDirPathTextBox").Text = dm;
                 host.Get<Button>("applyButton").PerformClick();
-                Assert.Equal(new[] { WindowHost.Text("InvalidISOImagePathWarning") }, host.Messages);
-
-                host.Messages.Clear();
                 host.Get<TextBox>("dmDirPathTextBox").Text = empty;
                 host.Get<TextBox>("isoImagePathTextBox").Text = Path.Combine(empty, "dm.iso");
                 host.Get<Button>("applyButton").PerformClick();
-                Assert.Equal(new[] { WindowHost.Text("ProgressingMessageError") }, host.Messages);
-                Assert.Contains("DeleteMaster.exe", host.Get<Label>("progressingMessageLabel").Text);
+                Assert.Equal(new[] { WindowHost.Text("InvalidISOImagePathWarning"), WindowHost.Text("NoDMFoundWarning") }, host.Messages);
+                Assert.Empty(TestFolders.TakeLog());
+
+                // A drive that is not there makes make.bat fail.
+                host.Get<TextBox>("dmDirPathTextBox").Text = dm;
+                host.Get<RadioButton>("makeBootableUSBRadioButton").Checked = true;
+                host.Get<ComboBox>("choosePartitionComboBox").SelectedItem = "H:";
+                host.Get<Button>("applyButton").PerformClick();
+                host.WaitForMessages(3);
+                Assert.Equal(WindowHost.Text("ProgressingMessageError"), host.Messages[2]);
+                Assert.Contains("make.bat", host.Get<Label>("progressingMessageLabel").Text);
             });
-            Assert.Empty(TestFolders.TakeLog());
         }
     }
 }

@@ -12,11 +12,14 @@ using Xunit;
 
 namespace DMWinPE.Tests
 {
-    // Shows the real MainWindow on its own STA thread. A Forms timer answers every message box
-    // (its text goes to Messages, it closes with MessageAnswer) and hands every common dialog to
-    // DialogAnswer.
+    // Shows the real MainWindow on one STA thread shared by all tests: Mono's
+    // WindowsFormsSynchronizationContext posts to the first thread that made a control, so awaits
+    // return only there. A Forms timer answers every message box (its text goes to Messages, it
+    // closes with MessageAnswer) and hands every common dialog to DialogAnswer.
     internal sealed class WindowHost
     {
+        private static readonly Control ui_ = StartUIThread();
+
         public MainWindow Window;
         public readonly List<string> Messages = new List<string>();
         public DialogResult MessageAnswer = DialogResult.OK;
@@ -29,7 +32,7 @@ namespace DMWinPE.Tests
         {
             var host = new WindowHost();
             Exception failure = null;
-            var thread = new Thread(() =>
+            ui_.Invoke(new Action(() =>
             {
                 var answered = new HashSet<Form>();
                 using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -73,13 +76,41 @@ namespace DMWinPE.Tests
                         host.Window.Dispose();
                     }
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
+            }));
             if (failure != null)
             {
                 throw new Exception("failed on the window's thread", failure);
+            }
+        }
+
+        private static Control StartUIThread()
+        {
+            Control ui = null;
+            var ready = new ManualResetEvent(false);
+            var thread = new Thread(() =>
+            {
+                ui = new Control();
+                ui.CreateControl();
+                ready.Set();
+                Application.Run();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            ready.WaitOne();
+            return ui;
+        }
+
+        // <summary>
+        //  Runs the window's messages until it has shown count messages, for at most a minute.
+        // </summary>
+        public void WaitForMessages(int count)
+        {
+            var end = DateTime.Now.AddMinutes(1);
+            while (Messages.Count < count && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
             }
         }
 
