@@ -306,7 +306,6 @@ namespace DMWinPE
                 // isoイメージかブータブルディスクを作成
                 var psi2 = new ProcessStartInfo();
                 psi2.CreateNoWindow = false;
-                psi2.CreateNoWindow = false;
                 psi2.FileName = "cmd.exe";
                 psi2.Verb = "runas";
                 psi2.Arguments = makeIsoOption;
