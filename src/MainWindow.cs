@@ -212,8 +212,7 @@ namespace DMWinPE
 
             {
                 // Winpe関係
-                var workDir = configPath;
-                var winpeWorkDir = Path.Combine(workDir, "WinPE_x86");
+                var winpeWorkDir = Path.Combine(configPath, "WinPE_x86");
                 // These are defaults; both branches below overwrite them.
                 var makeParam = "/UFD";
                 var makeParam2 = "E:";
@@ -259,8 +258,8 @@ namespace DMWinPE
                 // Argument order expected by the scripts: work dir, WinPE dir. make.bat also gets
                 // the mode (/ISO or /UFD), the target (ISO path or drive) and the y/n confirm
                 // flag.
-                var makeWinpeOption = execParam + " " + Path.Combine(workDir, "deploy.bat") + " " + workDir + " " + winpeWorkDir;
-                var makeIsoOption = execParam + " " + Path.Combine(workDir, "make.bat") + " " + workDir + " " + winpeWorkDir + " " + makeParam + " " + makeParam2 + " " + noConfirmParam;
+                var makeWinpeOption = execParam + " " + Path.Combine(configPath, "deploy.bat") + " " + configPath + " " + winpeWorkDir;
+                var makeIsoOption = execParam + " " + Path.Combine(configPath, "make.bat") + " " + configPath + " " + winpeWorkDir + " " + makeParam + " " + makeParam2 + " " + noConfirmParam;
 
                 // Winpe作成
                 var psi = new ProcessStartInfo();
