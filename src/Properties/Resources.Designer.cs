@@ -34,8 +34,8 @@ namespace DMWinPE.Properties {
         }
         
         /// <summary>
-        ///   現在のスレッドの CurrentUICulture プロパティを、
-        ///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします。
+        ///   現在のスレッドの CurrentUICulture プロパティをオーバーライドします
+        ///   (このリソース クラスを使用して、厳密に型指定されたすべてのリソース検索をオーバーライドしています)。
         /// </summary>
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
         internal static global::System.Globalization.CultureInfo Culture {
